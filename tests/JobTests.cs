@@ -130,8 +130,10 @@ public class JobTests : Play
         else
         {
             Assert.Equal(2f,Speed("Enemy(Clone)"),1);
-            Wait(5);
+            MoveTo("Player2",Place("TrueShootingArea2").Value.x);
+            Type("shoot","wait 3");
             Assert.Equal(5f,Speed("Enemy(Clone)"),1);
+            Assert.NotNull(Place("ball"));
         }
         Wait(4);
         Assert.False(Shows(bonus));
