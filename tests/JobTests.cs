@@ -95,7 +95,7 @@ public class JobTests : Play
     [InlineData(3,"BIGGER SHOOTERS")]
     [InlineData(4,"EXTRA POINTS")]
     [InlineData(5,"FASTER BALL")]
-    [InlineData(1,"SLOW ENEMIES")]
+    [InlineData(6,"SLOW ENEMIES")]
     public void BonusTakenByTheBallGivesItsEffectForFourSeconds(int seed,string bonus)
     {
         UnityEngine.Random.InitState(seed);
