@@ -121,9 +121,8 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled=true;
-
-        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
+        // Nothing disables a component here, so only the object's activity counts
+        public bool isActiveAndEnabled => gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
