@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine.SceneManagement;
 
@@ -52,7 +53,7 @@ namespace UnityEngine
             List<MonoBehaviour> scripts=new List<MonoBehaviour>();
             foreach(GameObject o in objects)
             {
-                scripts.AddRange(o.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+                scripts.AddRange(o.components.OfType<MonoBehaviour>());
             }
             foreach(MonoBehaviour script in scripts)
             {
@@ -86,7 +87,7 @@ namespace UnityEngine
         static void Physics()
         {
             List<Collider2D> colliders=new List<Collider2D>();
-            foreach(GameObject o in objects.ToArray())
+            foreach(GameObject o in objects)
             {
                 Rigidbody2D body=o.GetComponent<Rigidbody2D>();
                 if(body!=null && o.activeInHierarchy)
