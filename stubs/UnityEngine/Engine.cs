@@ -94,9 +94,6 @@ namespace UnityEngine
                 {
                     body.position=body.position+body.velocity*step;
                 }
-            }
-            foreach(GameObject o in objects)
-            {
                 Collider2D collider=o.GetComponent<Collider2D>();
                 if(collider!=null && collider.isActiveAndEnabled)
                 {
