@@ -221,7 +221,7 @@ public class GameControl : MonoBehaviour
             currentPointPublic=(int)currentPoint;
             camera.backgroundColor=Color.grey;
             btnShoot.gameObject.SetActive(false);
-            panel.gameObject.SetActive(true);
+            panel.SetActive(true);
 
             isGameOver=true;
         

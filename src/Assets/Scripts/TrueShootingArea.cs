@@ -16,7 +16,7 @@ public class TrueShootingArea : MonoBehaviour
     void Start()
     {
         physic=GetComponent<Rigidbody2D>();
-        trueShootingAreaTop.gameObject.SetActive(false);
+        trueShootingAreaTop.SetActive(false);
     }
 
     // Update is called once per frame
@@ -31,9 +31,9 @@ public class TrueShootingArea : MonoBehaviour
             fireNumber++;
             if(fireNumber%2==0)
             {
-                trueShootingAreaBot.gameObject.SetActive(false);
+                trueShootingAreaBot.SetActive(false);
                 trueShootingAreaTop.transform.SetPositionAndRotation(new Vector3(Random.Range(-6.9f,6.9f),4.76f,0f),Quaternion.identity);
-                trueShootingAreaTop.gameObject.SetActive(true);
+                trueShootingAreaTop.SetActive(true);
                 
             }
        
@@ -44,9 +44,9 @@ public class TrueShootingArea : MonoBehaviour
             Debug.Log(fireNumber.ToString());
             if(fireNumber%2==1)
             {
-                trueShootingAreaTop.gameObject.SetActive(false);
+                trueShootingAreaTop.SetActive(false);
                 trueShootingAreaBot.transform.SetPositionAndRotation(new Vector3(Random.Range(-6.9f,6.9f),-4.74f,0f),Quaternion.identity);
-                trueShootingAreaBot.gameObject.SetActive(true);
+                trueShootingAreaBot.SetActive(true);
                 
             }
 
