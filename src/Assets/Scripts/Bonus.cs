@@ -65,8 +65,7 @@ public class Bonus : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D col) {
         
-        int index= Random.Range(0,4);
-        ability=abilities[index];
+        ability=abilities[Random.Range(0,abilities.Count)];
         if(col.tag=="ball")
         {
             gameControlComponent.BonusAudioControl();

@@ -11,8 +11,7 @@ public class MainMenuControl : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        string text="MY HIGH SCORE :"+ PlayerPrefs.GetInt("HighestScore").ToString();
-        highestScoreText.text=text;
+        highestScoreText.text="MY HIGH SCORE :"+ PlayerPrefs.GetInt("HighestScore").ToString();
 
     }
 
