@@ -229,9 +229,9 @@ public class GameControl : MonoBehaviour
     
     public void SavePoints(int point)
     {
-        int checkForExistence=PlayerPrefs.GetInt("HighestScore");
+        int highestScore=PlayerPrefs.GetInt("HighestScore");
         
-        if(point > checkForExistence)
+        if(point > highestScore)
         {
             PlayerPrefs.DeleteAll();
             Debug.Log("SİLİNDİ");
